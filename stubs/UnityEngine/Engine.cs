@@ -140,24 +140,16 @@ namespace UnityEngine
     /// <summary>
     /// One call of Frame runs one frame of 1/60 s: Awake, then Start, for the new scripts active in
     /// hierarchy, Update for each active one, the Invokes that are due, then a pending scene load.
+    /// It tells whether it loaded one.
     /// </summary>
     public static class PlayerLoop
     {
         static int frame;
         static readonly List<(double due, MonoBehaviour target, string method)> invokes = new List<(double, MonoBehaviour, string)>();
 
-        public static void Frame()
+        public static bool Frame()
         {
-            foreach (var script in Scripts().Where(s => !s.awoken && s.gameObject.activeInHierarchy))
-            {
-                script.awoken = true;
-                Send(script, "Awake");
-            }
-            foreach (var script in Scripts().Where(s => s.awoken && !s.started && s.gameObject.activeInHierarchy))
-            {
-                script.started = true;
-                Send(script, "Start");
-            }
+            StartNew();
             foreach (var script in Scripts().Where(s => s.started && s.gameObject.activeInHierarchy))
             {
                 Send(script, "Update");
@@ -174,7 +166,21 @@ namespace UnityEngine
             }
             Input.touch = false;
             Input.key = KeyCode.None;
-            SceneManager.LoadPending();
+            return SceneManager.LoadPending();
+        }
+
+        static void StartNew()
+        {
+            foreach (var script in Scripts().Where(s => !s.awoken && s.gameObject.activeInHierarchy))
+            {
+                script.awoken = true;
+                Send(script, "Awake");
+            }
+            foreach (var script in Scripts().Where(s => s.awoken && !s.started && s.gameObject.activeInHierarchy))
+            {
+                script.started = true;
+                Send(script, "Start");
+            }
         }
 
         static double Now
@@ -227,11 +233,11 @@ namespace UnityEngine.SceneManagement
             pending = index;
         }
 
-        internal static void LoadPending()
+        internal static bool LoadPending()
         {
             if (pending < 0)
             {
-                return;
+                return false;
             }
             buildIndex = pending;
             pending = -1;
@@ -240,6 +246,7 @@ namespace UnityEngine.SceneManagement
                 Object.Destroy(root);
             }
             builders[buildIndex]();
+            return true;
         }
     }
 }
