@@ -39,11 +39,11 @@ public static class Scenes
     {
         var manager = New("ringselect").AddComponent<ringselectmanger>();
         manager.btnsound = Audio("btnsound");
-        manager.Esay = New("Esay");
+        manager.Esay = New("Esay", active: false);
         manager.Esaybtn = Choices(manager.Esay, "ring", 6, out manager.esaycheck);
-        manager.Middem = New("Middem");
+        manager.Middem = New("Middem", active: false);
         manager.middembtn = Choices(manager.Middem, "ring", 6, out manager.middemcheck);
-        manager.hard = New("hard");
+        manager.hard = New("hard", active: false);
         manager.hardbtn = Choices(manager.hard, "ring", 6, out manager.hardcheck);
         var shop = manager.Esay.AddComponent<circelshop>();
         shop.rings = manager.Esaybtn;
