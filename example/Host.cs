@@ -29,7 +29,8 @@ public static class Host
     }
 
     /// <summary>
-    /// A fresh start: every object destroyed and scene 0 loaded.
+    /// A fresh start: scene 0 loaded, and every object gone: the kept ones here, the rest with the
+    /// load.
     /// </summary>
     public static void Start()
     {
