@@ -90,10 +90,12 @@ public class Gamemanager : MonoBehaviour {
 
             btnsound.UnPause();
         }
+#if UNITY_EDITOR
         if (Input.GetKey(KeyCode.A))
         {
             Givereward();
         }
+#endif
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             Application.LoadLevel(0);

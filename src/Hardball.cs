@@ -133,7 +133,7 @@ public class Hardball : MonoBehaviour
             hscore = PlayerPrefs.GetInt("Hscore");
         }
 
-        if (Input.GetMouseButtonDown(0))
+        if (Input.GetMouseButtonDown(0) && !GameoverCanvas.activeSelf)
         {
             // A "sound" value of 1 means muted and 0 means on, which is the reverse of the usual
             // reading.
@@ -149,7 +149,7 @@ public class Hardball : MonoBehaviour
             Taptext.SetActive(false);
            
             // Otherobject keeps the last entered tag even after the ball leaves that segment, so a
-            // tap after exit still scores until another segment is entered.
+            // tap in the frame after the exit still scores, before the miss below ends the round.
             if (Otherobject == currentColor)
             {
                 score++;

@@ -104,7 +104,7 @@ public class ball : MonoBehaviour {
         {
             hscore = PlayerPrefs.GetInt("Hscore") ;
         }
-        if (Input.GetMouseButtonDown(0))
+        if (Input.GetMouseButtonDown(0) && !GameoverCanvas.activeSelf)
         {
             
 

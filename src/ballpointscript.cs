@@ -80,7 +80,7 @@ public class ballpointscript : MonoBehaviour {
 
 
 
-        if (Input.GetMouseButtonDown(0))
+        if (Input.GetMouseButtonDown(0) && !GameObject.Find("Circle").GetComponent<ball>().GameoverCanvas.activeSelf)
         {
             
             if (value == 0)

@@ -97,8 +97,8 @@ public class hardballpoint : MonoBehaviour
         }
 
         // The flip happens 0.02 s later, so the ball script sees this tap with the old direction.
-        // Every tap flips it, including the one that starts the game.
-        if (Input.GetMouseButtonDown(0))
+        // Every tap in play flips it, including the one that starts the game.
+        if (Input.GetMouseButtonDown(0) && !GameObject.Find("Circle").GetComponent<Hardball>().GameoverCanvas.activeSelf)
         {
             if (value == 0)
             {
@@ -108,7 +108,8 @@ public class hardballpoint : MonoBehaviour
             {
                 Invoke("Speed1", 0.02f);
             }
-            // Any tap, even after game over, sets this again and resumes spinning.
+            // Taps are ignored while the game-over canvas is up, so only a revive lets a tap
+            // resume spinning.
             StartGame = true;
         }
     }

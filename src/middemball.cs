@@ -113,7 +113,7 @@ public class middemball : MonoBehaviour
             hscore = PlayerPrefs.GetInt("Hscore");
         }
 
-        if (Input.GetMouseButtonDown(0))
+        if (Input.GetMouseButtonDown(0) && !GameoverCanvas.activeSelf)
         {
             if (PlayerPrefs.GetInt("sound") == 1)
             {

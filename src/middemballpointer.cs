@@ -94,7 +94,7 @@ public class middemballpointer : MonoBehaviour
         catch (System.Exception)
         {
         }
-        if (Input.GetMouseButtonDown(0))
+        if (Input.GetMouseButtonDown(0) && !GameObject.Find("Circle").GetComponent<middemball>().GameoverCanvas.activeSelf)
         {
             if (value == 0)
             {

@@ -203,6 +203,13 @@ public class GameTests
         Assert.False((bool)Pointer().StartGame);
         Assert.True(game.Gameovercanvas.activeSelf);
         Assert.Equal(2, PlayerPrefs.GetInt("Hscore"));
+
+        // A tap on the game-over screen neither ends the run again nor turns the pointer.
+        int value = Pointer().value;
+        printed.GetStringBuilder().Clear();
+        Run("tap", "wait 0.1");
+        Assert.DoesNotContain("Vibrate", printed.ToString());
+        Assert.Equal((value, false, 1), ((int)Pointer().value, (bool)Pointer().StartGame, (int)Ball().score));
     }
 
     [Fact]
