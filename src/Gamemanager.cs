@@ -138,17 +138,14 @@ public class Gamemanager : MonoBehaviour {
         Ball2.transform.position = new Vector3(1.15f, -0.60f, 0);
         Ball3.transform.position = new Vector3(1.23f,-0.38f,0);
         Ball1.GetComponent<ball>().currentColor = "Magenta";
-        var ba = Ball1.GetComponent<ball>().colorMagenta;
-        Ball1.GetComponent<SpriteRenderer>().color = ba;
+        Ball1.GetComponent<SpriteRenderer>().color = Ball1.GetComponent<ball>().colorMagenta;
 
         Ball2.GetComponent<middemball>().currentColor = "Magenta";
-        var bai = Ball2.GetComponent<middemball>().colorMagenta;
-        Ball2.GetComponent<SpriteRenderer>().color = bai;
+        Ball2.GetComponent<SpriteRenderer>().color = Ball2.GetComponent<middemball>().colorMagenta;
 
 
         Ball3.GetComponent<Hardball>().currentColor = "Magenta";
-        var bair = Ball3.GetComponent<Hardball>().colorMagenta;
-        Ball3.GetComponent<SpriteRenderer>().color = bair;
+        Ball3.GetComponent<SpriteRenderer>().color = Ball3.GetComponent<Hardball>().colorMagenta;
     }
 
     /// <summary>
