@@ -296,7 +296,7 @@ public class Hardball : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D col)
     {
-        Otherobject = col.gameObject.tag.ToString();
+        Otherobject = col.gameObject.tag;
 
         // Tags are compared exactly, so ring tags must match these strings, such as lowercase
         // "red".

@@ -248,7 +248,7 @@ public class ball : MonoBehaviour {
     }
     void OnTriggerEnter2D(Collider2D col)
     {
-        Otherobject = col.gameObject.tag.ToString();
+        Otherobject = col.gameObject.tag;
         if (col.gameObject.tag == currentColor)
         {
 

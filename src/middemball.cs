@@ -257,7 +257,7 @@ public class middemball : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D col)
     {
-        Otherobject = col.gameObject.tag.ToString();
+        Otherobject = col.gameObject.tag;
 
         // Tags must equal these strings exactly.
         if (col.gameObject.tag == currentColor)
